@@ -1,0 +1,163 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Level picker for 21 days. A day takes two taps: the first selects it and shows its title banner,
+/// and a second tap on the same day enters it.
+/// </summary>
+public class SelectUI : MonoBehaviour
+{
+	public static SelectUI instance;
+
+	public TweenPosition menuObjTp;
+
+	public Transform dayGrid;
+
+	public GameObject dayPrefab;
+
+	public UISprite levelBanner;
+
+	private int nowMaxLevel;
+
+	private int clickLevel = -1;
+
+	private GameObject backBtn;
+
+	private bool isInit;
+
+	private void Awake()
+	{
+		SelectUI.instance = this;
+	}
+
+	private void Start()
+	{
+		this.Init();
+	}
+
+	private void Init()
+	{
+		if (this.isInit)
+		{
+			return;
+		}
+		this.backBtn = base.transform.Find("BackBtn").gameObject;
+		UIEventListener.Get(this.backBtn).onClick = new UIEventListener.VoidDelegate(this.BackBtnClick);
+		this.isInit = true;
+	}
+
+	public void Show()
+	{
+		this.Init();
+		base.gameObject.SetActive(true);
+		// Rewinding first makes the slide-in start from the beginning on every Show, not only the
+		// first.
+		this.menuObjTp.ResetToBeginning();
+		this.menuObjTp.PlayForward();
+		this.UpdateLevelGrid();
+	}
+
+	public void Hide()
+	{
+		base.StartCoroutine("HideMine");
+	}
+
+	private System.Collections.IEnumerator HideMine()
+	{
+		yield return new WaitForSeconds(0.2f);
+		base.gameObject.SetActive(false);
+		// Runs after the 0.2 s delay so the grid is not emptied while the menu is still visible.
+		GameTools.instance.CleanChildren(this.dayGrid);
+		yield break;
+	}
+
+	public void UpdateLevelGrid()
+	{
+		this.nowMaxLevel = GameManager.instance.maxLevel;
+		GameTools.instance.CleanChildren(this.dayGrid);
+		// Buttons are named "Day1" to "Day21". OneLevelClick parses the number back out of the
+		// name, so the prefix must stay "Day".
+		for (int i = 1; i <= 21; i++)
+		{
+			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.dayPrefab, Vector3.zero, Quaternion.identity, this.dayGrid);
+			gameObject.name = "Day" + i;
+			gameObject.transform.parent = this.dayGrid;
+			UISprite component = gameObject.transform.Find("bg").GetComponent<UISprite>();
+			UILabel component2 = gameObject.transform.Find("DayLabel").GetComponent<UILabel>();
+			// Labels have two digits: 7 becomes "07", 12 stays "12".
+			if (i < 10)
+			{
+				component2.text = "0" + i.ToString();
+			}
+			else
+			{
+				component2.text = i.ToString();
+			}
+			// The highest unlocked day gets the "new" marker. Lower days use the same unlocked
+			// sprite, and higher days are locked.
+			if (i == this.nowMaxLevel)
+			{
+				GameObject gameObject2 = gameObject.transform.Find("new").gameObject;
+				gameObject2.SetActive(true);
+				component.spriteName = "ui_xuanguan_guan_01";
+			}
+			else if (i < this.nowMaxLevel)
+			{
+				component.spriteName = "ui_xuanguan_guan_01";
+			}
+			else
+			{
+				component.spriteName = "ui_xuanguan_guan_02";
+			}
+			UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OneLevelClick);
+			gameObject.SetActive(true);
+		}
+		this.dayGrid.GetComponent<UIGrid>().Reposition();
+	}
+
+	private void OneLevelClick(GameObject btn)
+	{
+		this.nowMaxLevel = GameManager.instance.maxLevel;
+		int num = int.Parse(btn.name.Replace("Day", string.Empty));
+		// Taps on locked days do nothing and keep the current selection.
+		if (num > this.nowMaxLevel)
+		{
+			return;
+		}
+		// clickLevel starts at -1, so the first tap has no earlier highlight to clear.
+		if (this.clickLevel > 0)
+		{
+			this.dayGrid.Find("Day" + this.clickLevel + "/clicking").gameObject.SetActive(false);
+		}
+		GameObject gameObject = btn.transform.Find("clicking").gameObject;
+		gameObject.SetActive(true);
+		if (num < 10)
+		{
+			this.levelBanner.spriteName = "ui_xuanguan_biaoti_0" + num;
+		}
+		else
+		{
+			this.levelBanner.spriteName = "ui_xuanguan_biaoti_" + num;
+		}
+		if (this.clickLevel == num)
+		{
+			GameManager.instance.SetNowLevel(this.clickLevel);
+			Debug.Log("进入关卡" + this.clickLevel);
+			bool flag = GameManager.instance.GoToPlayScene(this.clickLevel);
+			if (!flag)
+			{
+				return;
+			}
+			SoundManager.instance.TempSetMusic(false, false);
+			this.Hide();
+		}
+		this.clickLevel = num;
+	}
+
+	private void BackBtnClick(GameObject btn)
+	{
+		this.Hide();
+		SoundManager.instance.TempSetMusic(true, false);
+		StartUI.instance.Show();
+	}
+}
