@@ -13,6 +13,7 @@ public class DestoryTools : MonoBehaviour
 
 	private void Start()
 	{
+		this.closetween.AddOnFinished(this.DestroyThis);
 	}
 
 	private void Update()

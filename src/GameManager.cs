@@ -1,6 +1,4 @@
-using Com.LuisPedroFonseca.ProCamera2D;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public class GameManager : MonoBehaviour {
     public static GameManager instance;

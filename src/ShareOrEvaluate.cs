@@ -13,7 +13,7 @@ public class ShareOrEvaluate : MonoBehaviour
 
 	public GUISkin demoSkin;
 
-	private string shareSdkXmlPath = "http://203.0.113.10:7101/SDK/ShareSDKConfig.xml";
+	public string shareSdkXmlPath = "http://203.0.113.10:7101/SDK/ShareSDKConfig.xml";
 
 	private string shareUrl = string.Empty;
 
