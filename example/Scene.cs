@@ -159,6 +159,7 @@ public static class Scene
 	{
 		var go = new GameObject(name);
 		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
 		return go;
 	}
 

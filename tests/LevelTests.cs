@@ -22,7 +22,7 @@ public class LevelTests : GameTest
 		Do("click " + Level + "Scene0/window", "click SetUI/PauseSetting/twoBtn", "wait 0.5");
 		Assert.False(Shown("SetUI"));
 		Assert.Equal("wdw_01", Sprite(Level + "Scene0/window"));
-		Assert.Equal(1, Go("GameUICtrl").transform.childCount - 2);
+		Assert.Equal(3, Go("GameUICtrl").transform.childCount);
 
 		Do("click GameUICtrl/Tool/menuBtn", "click SetUI/PauseSetting/ADBtn");
 		Assert.True(Shown("HintUI/HintUI/hintbg"));
