@@ -37,10 +37,15 @@ namespace UnityEngine
             }
         }
 
+        private static void Save()
+        {
+            File.WriteAllText(path, JsonSerializer.Serialize(Values));
+        }
+
         private static void Set(string key, string typed)
         {
             Values[key] = typed;
-            File.WriteAllText(path, JsonSerializer.Serialize(Values));
+            Save();
         }
 
         private static string Get(string key, char type)
@@ -73,13 +78,13 @@ namespace UnityEngine
         public static void DeleteKey(string key)
         {
             Values.Remove(key);
-            File.WriteAllText(path, JsonSerializer.Serialize(Values));
+            Save();
         }
 
         public static void DeleteAll()
         {
             Values.Clear();
-            File.WriteAllText(path, JsonSerializer.Serialize(Values));
+            Save();
         }
     }
 }
