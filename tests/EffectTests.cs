@@ -26,6 +26,7 @@ public class EffectTests : GameTest
 		TweenAlpha fade = faded.AddComponent<TweenAlpha>();
 		fade.to = 0f;
 		fade.duration = 0.2f;
+		fade.enabled = false;
 		DestoryTools tools = faded.AddComponent<DestoryTools>();
 		tools.closetween = fade;
 		tools.time = 0.2f;

@@ -34,12 +34,14 @@ public abstract class UITweener : MonoBehaviour
     {
         direction = 1;
         playing = true;
+        enabled = true;
     }
 
     public void PlayReverse()
     {
         direction = -1;
         playing = true;
+        enabled = true;
     }
 
     private void Update()
