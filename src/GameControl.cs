@@ -149,8 +149,10 @@ public class GameControl : MonoBehaviour {
         }
         return 2;
     }
-    private void OnDestory()
+    private void OnDestroy()
     {
-        instance = null;
+        // A level made to replace this one wakes before this one is destroyed, so only this
+        // object's own reference is cleared.
+        if (instance == this) { instance = null; }
     }
 }

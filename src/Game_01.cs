@@ -36,8 +36,11 @@ public class Game_01 : MonoBehaviour
 		this.boss.PlayAnim();
 	}
 
-	private void OnDestory()
+	private void OnDestroy()
 	{
-		Game_01.instance = null;
+		if (Game_01.instance == this)
+		{
+			Game_01.instance = null;
+		}
 	}
 }

@@ -43,7 +43,8 @@ public class MsgUI : MonoBehaviour {
     {
         msgLabel.text = msg;
         msgGo.SetActive(true);
-        // Each message starts another timer, and an earlier timer can hide a later message early.
+        // A new message restarts the timer, so an earlier timer cannot hide it early.
+        StopCoroutine("CloseMsg");
         StartCoroutine("CloseMsg");
     }
 

@@ -54,6 +54,8 @@ public class SelectUI : MonoBehaviour
 		// first.
 		this.menuObjTp.ResetToBeginning();
 		this.menuObjTp.PlayForward();
+		// The grid is built anew, so no day stays selected from an earlier visit.
+		this.clickLevel = -1;
 		this.UpdateLevelGrid();
 	}
 
@@ -124,7 +126,7 @@ public class SelectUI : MonoBehaviour
 		{
 			return;
 		}
-		// clickLevel starts at -1, so the first tap has no earlier highlight to clear.
+		// clickLevel is -1 after each Show, so the first tap has no earlier highlight to clear.
 		if (this.clickLevel > 0)
 		{
 			this.dayGrid.Find("Day" + this.clickLevel + "/clicking").gameObject.SetActive(false);

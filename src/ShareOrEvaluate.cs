@@ -46,14 +46,15 @@ public class ShareOrEvaluate : MonoBehaviour
 	/// <summary>
 	/// Fills the four share fields from a root Pages element with androidUrl, title, text and
 	/// imageUrl children. If a child is missing, SelectSingleNode returns null and the InnerText
-	/// read throws, which ends the coroutine with the flag still false.
+	/// read throws, which ends the coroutine with the flag still false. A failed download logs its
+	/// error and also leaves the flag false.
 	/// </summary>
 	private System.Collections.IEnumerator ReadDataToInit()
 	{
 		WWW www = new WWW(this.shareSdkXmlPath);
 		this.inDownloadSuccess = false;
 		yield return www;
-		if (www.isDone)
+		if (string.IsNullOrEmpty(www.error))
 		{
 			Debug.Log("ShareSDKconfig.xml download success!!");
 			byte[] data = www.bytes;
@@ -67,6 +68,11 @@ public class ShareOrEvaluate : MonoBehaviour
 			this.shareTitle = pages.SelectSingleNode("title").InnerText;
 			this.shareText = pages.SelectSingleNode("text").InnerText;
 			this.shareImageUrl = pages.SelectSingleNode("imageUrl").InnerText;
+		}
+		else
+		{
+			Debug.Log("ShareSDKconfig.xml download failed: " + www.error);
+			yield break;
 		}
 		this.inDownloadSuccess = true;
 		yield break;

@@ -206,7 +206,12 @@ namespace UnityEngine
         public void StartCoroutine(string methodName)
         {
             MethodInfo method = PlayerLoop.FindMethod(GetType(), methodName);
-            StartCoroutine((IEnumerator)method.Invoke(this, null));
+            PlayerLoop.StartCoroutine(this, (IEnumerator)method.Invoke(this, null), methodName);
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            PlayerLoop.StopCoroutine(this, methodName);
         }
     }
 }

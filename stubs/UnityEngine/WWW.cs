@@ -1,5 +1,5 @@
 // Stand-in for Unity's WWW download: http and file:// addresses through the framework. A failed
-// load is done and gives no bytes.
+// load is done, gives no bytes and holds its error.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -20,7 +20,12 @@ namespace UnityEngine
 
         public byte[] bytes => isDone ? load.Result : null;
 
-        private static async Task<byte[]> Load(string url)
+        /// <summary>
+        /// Null unless the load failed; then its message.
+        /// </summary>
+        public string error { get; private set; }
+
+        private async Task<byte[]> Load(string url)
         {
             try
             {
@@ -33,7 +38,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Debug.Log("WWW " + url + ": " + e.Message);
+                error = e.Message;
                 return null;
             }
         }
