@@ -34,7 +34,7 @@ public class GameUICtrl : MonoBehaviour {
     /// <summary>
     /// 保存所有关卡地图的预设
     /// </summary>
-    public GameObject[] gamePfbList = new GameObject[21];
+    public GameObject[] gamePfbList = new GameObject[GameManager.AllLevelNum];
     /// <summary>
     /// 实例化的游戏预设
     /// </summary>

@@ -20,7 +20,7 @@ public class HintUI : MonoBehaviour {
     private int showLevelNum = 0;
     private string[] infoArr;
     private string[] hintInfoArr;
-    public string[] hintStrList = new string[21];
+    public string[] hintStrList = new string[GameManager.AllLevelNum];
     private char splitChar = '@';
     private GameObject nowClickBtn;
     public int zhaonimeilevel = 1;

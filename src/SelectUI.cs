@@ -79,7 +79,7 @@ public class SelectUI : MonoBehaviour
 		GameTools.instance.CleanChildren(this.dayGrid);
 		// Buttons are named "Day1" to "Day21". OneLevelClick parses the number back out of the
 		// name, so the prefix must stay "Day".
-		for (int i = 1; i <= 21; i++)
+		for (int i = 1; i <= GameManager.AllLevelNum; i++)
 		{
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.dayPrefab, Vector3.zero, Quaternion.identity, this.dayGrid);
 			gameObject.name = "Day" + i;
