@@ -81,38 +81,37 @@ public class SelectUI : MonoBehaviour
 		// name, so the prefix must stay "Day".
 		for (int i = 1; i <= GameManager.AllLevelNum; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.dayPrefab, Vector3.zero, Quaternion.identity, this.dayGrid);
-			gameObject.name = "Day" + i;
-			gameObject.transform.parent = this.dayGrid;
-			UISprite component = gameObject.transform.Find("bg").GetComponent<UISprite>();
-			UILabel component2 = gameObject.transform.Find("DayLabel").GetComponent<UILabel>();
+			GameObject dayBtn = UnityEngine.Object.Instantiate<GameObject>(this.dayPrefab, Vector3.zero, Quaternion.identity, this.dayGrid);
+			dayBtn.name = "Day" + i;
+			dayBtn.transform.parent = this.dayGrid;
+			UISprite bg = dayBtn.transform.Find("bg").GetComponent<UISprite>();
+			UILabel dayLabel = dayBtn.transform.Find("DayLabel").GetComponent<UILabel>();
 			// Labels have two digits: 7 becomes "07", 12 stays "12".
 			if (i < 10)
 			{
-				component2.text = "0" + i.ToString();
+				dayLabel.text = "0" + i.ToString();
 			}
 			else
 			{
-				component2.text = i.ToString();
+				dayLabel.text = i.ToString();
 			}
 			// The highest unlocked day gets the "new" marker. Lower days use the same unlocked
 			// sprite, and higher days are locked.
 			if (i == this.nowMaxLevel)
 			{
-				GameObject gameObject2 = gameObject.transform.Find("new").gameObject;
-				gameObject2.SetActive(true);
-				component.spriteName = "ui_xuanguan_guan_01";
+				dayBtn.transform.Find("new").gameObject.SetActive(true);
+				bg.spriteName = "ui_xuanguan_guan_01";
 			}
 			else if (i < this.nowMaxLevel)
 			{
-				component.spriteName = "ui_xuanguan_guan_01";
+				bg.spriteName = "ui_xuanguan_guan_01";
 			}
 			else
 			{
-				component.spriteName = "ui_xuanguan_guan_02";
+				bg.spriteName = "ui_xuanguan_guan_02";
 			}
-			UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OneLevelClick);
-			gameObject.SetActive(true);
+			UIEventListener.Get(dayBtn).onClick = new UIEventListener.VoidDelegate(this.OneLevelClick);
+			dayBtn.SetActive(true);
 		}
 		this.dayGrid.GetComponent<UIGrid>().Reposition();
 	}
@@ -120,9 +119,9 @@ public class SelectUI : MonoBehaviour
 	private void OneLevelClick(GameObject btn)
 	{
 		this.nowMaxLevel = GameManager.instance.maxLevel;
-		int num = int.Parse(btn.name.Replace("Day", string.Empty));
+		int level = int.Parse(btn.name.Replace("Day", string.Empty));
 		// Taps on locked days do nothing and keep the current selection.
-		if (num > this.nowMaxLevel)
+		if (level > this.nowMaxLevel)
 		{
 			return;
 		}
@@ -131,29 +130,27 @@ public class SelectUI : MonoBehaviour
 		{
 			this.dayGrid.Find("Day" + this.clickLevel + "/clicking").gameObject.SetActive(false);
 		}
-		GameObject gameObject = btn.transform.Find("clicking").gameObject;
-		gameObject.SetActive(true);
-		if (num < 10)
+		btn.transform.Find("clicking").gameObject.SetActive(true);
+		if (level < 10)
 		{
-			this.levelBanner.spriteName = "ui_xuanguan_biaoti_0" + num;
+			this.levelBanner.spriteName = "ui_xuanguan_biaoti_0" + level;
 		}
 		else
 		{
-			this.levelBanner.spriteName = "ui_xuanguan_biaoti_" + num;
+			this.levelBanner.spriteName = "ui_xuanguan_biaoti_" + level;
 		}
-		if (this.clickLevel == num)
+		if (this.clickLevel == level)
 		{
 			GameManager.instance.SetNowLevel(this.clickLevel);
 			Debug.Log("进入关卡" + this.clickLevel);
-			bool flag = GameManager.instance.GoToPlayScene(this.clickLevel);
-			if (!flag)
+			if (!GameManager.instance.GoToPlayScene(this.clickLevel))
 			{
 				return;
 			}
 			SoundManager.instance.TempSetMusic(false, false);
 			this.Hide();
 		}
-		this.clickLevel = num;
+		this.clickLevel = level;
 	}
 
 	private void BackBtnClick(GameObject btn)
