@@ -16,10 +16,10 @@ public class Memory_Tool
 
 	public static void ClearMemory(string name)
 	{
-		string text = Memory_Tool.pathpar + name;
-		if (PlayerPrefs.HasKey(text))
+		string key = Memory_Tool.pathpar + name;
+		if (PlayerPrefs.HasKey(key))
 		{
-			PlayerPrefs.DeleteKey(text);
+			PlayerPrefs.DeleteKey(key);
 		}
 	}
 
@@ -37,10 +37,10 @@ public class Memory_Tool
 
 	public static string GetString(string name, string defaultvalue = "")
 	{
-		string text = Memory_Tool.pathpar + name;
-		if (PlayerPrefs.HasKey(text))
+		string key = Memory_Tool.pathpar + name;
+		if (PlayerPrefs.HasKey(key))
 		{
-			return PlayerPrefs.GetString(text);
+			return PlayerPrefs.GetString(key);
 		}
 		return defaultvalue;
 	}
@@ -57,10 +57,10 @@ public class Memory_Tool
 	/// </summary>
 	public static int GetInt(string name, int defaultvalue = -1)
 	{
-		string text = Memory_Tool.pathpar + name;
-		if (PlayerPrefs.HasKey(text))
+		string key = Memory_Tool.pathpar + name;
+		if (PlayerPrefs.HasKey(key))
 		{
-			return PlayerPrefs.GetInt(text);
+			return PlayerPrefs.GetInt(key);
 		}
 		return defaultvalue;
 	}
@@ -73,10 +73,10 @@ public class Memory_Tool
 
 	public static float GetFloat(string name, float defaultvalue = -1f)
 	{
-		string text = Memory_Tool.pathpar + name;
-		if (PlayerPrefs.HasKey(text))
+		string key = Memory_Tool.pathpar + name;
+		if (PlayerPrefs.HasKey(key))
 		{
-			return PlayerPrefs.GetFloat(text);
+			return PlayerPrefs.GetFloat(key);
 		}
 		return defaultvalue;
 	}
