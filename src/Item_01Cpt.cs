@@ -14,8 +14,7 @@ public class Item_01Cpt : AnimaSprite
 		// When this animation ends the level is decided: a win if the window animation already
 		// finished, a fail otherwise.
 		this.boxC.enabled = false;
-		bool flag = Game_01.instance.openWindow;
-		if (flag)
+		if (Game_01.instance.openWindow)
 		{
 			Game_01.instance.ToWin();
 		}

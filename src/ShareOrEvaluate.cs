@@ -57,7 +57,6 @@ public class ShareOrEvaluate : MonoBehaviour
 		if (string.IsNullOrEmpty(www.error))
 		{
 			Debug.Log("ShareSDKconfig.xml download success!!");
-			byte[] data = www.bytes;
 			System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
 			// With no resolver, external DTDs and entities named by the downloaded document are
 			// not fetched.
