@@ -9,7 +9,7 @@ public class DestoryTools : MonoBehaviour
 
 	private float timer;
 
-	private bool istrue;
+	private bool isClosing;
 
 	private void Start()
 	{
@@ -19,12 +19,12 @@ public class DestoryTools : MonoBehaviour
 	private void Update()
 	{
 		this.timer += Time.deltaTime;
-		// After time seconds the fade plays once. istrue keeps it from restarting on every later
-		// frame.
-		if (!this.istrue && this.timer > this.time)
+		// After time seconds the fade plays once. isClosing keeps it from restarting on every
+		// later frame.
+		if (!this.isClosing && this.timer > this.time)
 		{
 			this.closetween.PlayForward();
-			this.istrue = true;
+			this.isClosing = true;
 		}
 	}
 
