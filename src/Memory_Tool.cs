@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// A PlayerPrefs wrapper that prefixes every key with pathpar, so "music" is stored as
+/// A PlayerPrefs wrapper that prefixes every key with keyPrefix, so "music" is stored as
 /// "talretec_music". The getters return the default when the key is absent.
 /// </summary>
 public class Memory_Tool
 {
-	private static string pathpar = "talretec_";
+	private static string keyPrefix = "talretec_";
 
 	public static void ClearMemory()
 	{
@@ -16,7 +16,7 @@ public class Memory_Tool
 
 	public static void ClearMemory(string name)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		if (PlayerPrefs.HasKey(key))
 		{
 			PlayerPrefs.DeleteKey(key);
@@ -25,19 +25,19 @@ public class Memory_Tool
 
 	public static bool HasMemory(string name)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		return PlayerPrefs.HasKey(key);
 	}
 
 	public static void SetString(string name, string value)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		PlayerPrefs.SetString(key, value);
 	}
 
 	public static string GetString(string name, string defaultvalue = "")
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		if (PlayerPrefs.HasKey(key))
 		{
 			return PlayerPrefs.GetString(key);
@@ -47,7 +47,7 @@ public class Memory_Tool
 
 	public static void SetInt(string name, int value)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		PlayerPrefs.SetInt(key, value);
 	}
 
@@ -57,7 +57,7 @@ public class Memory_Tool
 	/// </summary>
 	public static int GetInt(string name, int defaultvalue = -1)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		if (PlayerPrefs.HasKey(key))
 		{
 			return PlayerPrefs.GetInt(key);
@@ -67,13 +67,13 @@ public class Memory_Tool
 
 	public static void SetFloat(string name, float value)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		PlayerPrefs.SetFloat(key, value);
 	}
 
 	public static float GetFloat(string name, float defaultvalue = -1f)
 	{
-		string key = Memory_Tool.pathpar + name;
+		string key = Memory_Tool.keyPrefix + name;
 		if (PlayerPrefs.HasKey(key))
 		{
 			return PlayerPrefs.GetFloat(key);
