@@ -11,13 +11,13 @@ public class HintUI : MonoBehaviour {
     /// <summary>
     /// 提示主界面
     /// </summary>
-    private GameObject hintPrefab;
+    private GameObject hintBg;
     private TweenScale hinttween;
     public GameObject zhaoni;
 
     private bool isInit = false;
 
-    private int showLevelNum = 0;
+    private int hintCount = 0;
     private string[] infoArr;
     private string[] hintInfoArr;
     public string[] hintStrList = new string[GameManager.AllLevelNum];
@@ -42,14 +42,14 @@ public class HintUI : MonoBehaviour {
     private void Init()
     {
         if (isInit) { return; }
-        hintPrefab = transform.Find("HintUI/hintbg").gameObject;
-        hinttween = hintPrefab.GetComponent<TweenScale>();
+        hintBg = transform.Find("HintUI/hintbg").gameObject;
+        hinttween = hintBg.GetComponent<TweenScale>();
         closeBtn = transform.Find("HintUI/closebg").gameObject;
         bgtween = closeBtn.GetComponent<TweenAlpha>();
         UIEventListener.Get(closeBtn).onClick = CloseBtnClick;
         for (int i = 1;i<4;i++)
         {
-            Transform hintitem = hintPrefab.transform.Find("hintGrid/hintBtn" + i);
+            Transform hintitem = hintBg.transform.Find("hintGrid/hintBtn" + i);
             UIEventListener.Get(hintitem.gameObject).onClick = OneHintClick;
             
             
@@ -86,7 +86,7 @@ public class HintUI : MonoBehaviour {
         // Hints for a level are kept as one string with '@' between entries; "a@b" gives two hint
         // buttons.
         hintInfoArr = hintStrList[showLevel - 1].Split(splitChar);
-        showLevelNum = hintInfoArr.Length;
+        hintCount = hintInfoArr.Length;
         if (string.IsNullOrEmpty(info))
         {
             // With no saved state, all three hints start locked, marked "0".
@@ -100,9 +100,9 @@ public class HintUI : MonoBehaviour {
 
         for (int i =1;i<4;i++)
         {
-            Transform hintBtn = hintPrefab.transform.Find("hintGrid/hintBtn" + i);
+            Transform hintBtn = hintBg.transform.Find("hintGrid/hintBtn" + i);
             // Buttons beyond the hint count for this level are hidden.
-            if(i > showLevelNum)
+            if(i > hintCount)
             {
                 hintBtn.gameObject.SetActive(false);
                 continue;
